@@ -16,18 +16,18 @@ public class AddGimbal : MonoBehaviour {
    private void OnDrawGizmos() {
       if(showAlways && enable) {
          Gizmos.color = gimbalColor;
-         Vector3 transposition = transform.position;
-         Gizmos.DrawWireSphere(transposition, gimbalWire);
-         Gizmos.DrawSphere(transposition, gimbalSphere);
+         Vector3 position = transform.position;
+         Gizmos.DrawWireSphere(position, gimbalWire);
+         Gizmos.DrawSphere(position, gimbalSphere);
       }
    }
 
    private void OnDrawGizmosSelected() {
       if(!showAlways && enable) {
          Gizmos.color = gimbalColor;
-         Vector3 transposition = transform.position;
-         Gizmos.DrawWireSphere(transposition, gimbalWire);
-         Gizmos.DrawSphere(transposition, gimbalSphere);
+         Vector3 position = transform.position;
+         Gizmos.DrawWireSphere(position, gimbalWire);
+         Gizmos.DrawSphere(position, gimbalSphere);
       }
    }
 }
